@@ -1,4 +1,6 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Lifetime;
 using Prism.Events;
 using Prism.Modularity;
 using Prism.Unity;
@@ -684,7 +686,8 @@ namespace IXVANOR.Cam.GenericCamUI
         private TableLayoutPanel GetTableLayoutPanel()
         {
             var tableLayoutPanel = new TableLayoutPanel();
-            foreach (Control control in Shell.Controls)
+            // Shell is the host form; the table lies inside the Shell control embedded in it.
+            foreach (Control control in Shell.Controls.OfType<Shell>().SelectMany(shell => shell.Controls.Cast<Control>()))
             {
                 if (control != null
                     && control.GetType() == typeof(TableLayoutPanel))

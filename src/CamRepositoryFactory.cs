@@ -104,7 +104,8 @@ namespace IXVANOR.Cam.GenericCamUI
                     }
 
                     // The counter is checked after incrementing, so up to six Connect calls fail
-                    // silently here, plus one more below that lets its exception escape.
+                    // silently here, plus one more below that lets its exception escape. Before the
+                    // first prompt there is no view model, so nothing has been cancelled yet.
                     const int maxConnectionTries = 5;
                     var connectionTries = 0;
                     do
@@ -120,7 +121,7 @@ namespace IXVANOR.Cam.GenericCamUI
                         {
                             connectionTries++;
                         }
-                    } while (connectionTries <= maxConnectionTries && !_enterPasswordViewModel.IsCancelClicked);
+                    } while (connectionTries <= maxConnectionTries && _enterPasswordViewModel?.IsCancelClicked != true);
                     // If exception, it will be thrown to outer caller. => Try again or throw Error!
                     globalLineRepository.Connect();
 

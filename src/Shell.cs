@@ -44,10 +44,10 @@ namespace IXVANOR.Cam.GenericCamUI
         {
             _cultureConfiguration.ConfigureCulture();
             // Centers when either stored coordinate is -1, or when there is a single screen and
-            // the stored X lies right of its left edge. Otherwise the stored location is applied.
+            // the stored position lies beyond it. Otherwise the stored location is applied.
             if (_registryManager.GetCamCuttingConditionsWindowPosition().X == -1 ||
                 _registryManager.GetCamCuttingConditionsWindowPosition().Y == -1 ||
-                (Screen.AllScreens.Length == 1 && Screen.AllScreens[0].Bounds.X < _registryManager.GetCamCuttingConditionsWindowPosition().X))
+                (Screen.AllScreens.Length == 1 && !Screen.AllScreens[0].Bounds.Contains(_registryManager.GetCamCuttingConditionsWindowPosition())))
             {
                 // Only a parent type deriving directly from Form passes; a plain Form or a deeper
                 // subclass is left as is.

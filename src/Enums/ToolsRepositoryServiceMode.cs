@@ -1,0 +1,10 @@
+namespace IXVANOR.Cam.GenericCamUI.Enums
+{
+    public enum ToolsRepositoryServiceMode
+    {
+        LocalMode,
+        LocalNetwork,
+        GlobalLineWithLogin,
+        GlobalLineEncrypted
+    }
+}

@@ -1,0 +1,8 @@
+using Prism.Events;
+
+namespace IXVANOR.Cam.GenericCamUI.EventManager
+{
+    public class CloseSystemInformationFormEvent : PubSubEvent
+    {
+    }
+}
