@@ -17,13 +17,26 @@ namespace IXVANOR.Cam.GenericCamUI
             InitializeComponent();
             _enterPasswordViewModel = enterPasswordViewModel;
 
-            headerLabel.DataBindings.Add("Text", enterPasswordViewModel, nameof(EnterPasswordViewModel.Header));
-            userNameHeaderLabel.DataBindings.Add("Text", enterPasswordViewModel, nameof(EnterPasswordViewModel.UserNameHeader));
-            userNameLabel.DataBindings.Add("Text", enterPasswordViewModel, nameof(EnterPasswordViewModel.UserName));
-            passwordHeaderLabel.DataBindings.Add("Text", enterPasswordViewModel, nameof(EnterPasswordViewModel.PasswordHeader));
-            passwordTextBox.DataBindings.Add("Text", enterPasswordViewModel, nameof(EnterPasswordViewModel.Password), false, DataSourceUpdateMode.OnPropertyChanged);
-            notificationLabel.DataBindings.Add("Text", enterPasswordViewModel, nameof(EnterPasswordViewModel.Notification));
-            confirmPasswordButton.DataBindings.Add("Enabled", enterPasswordViewModel, nameof(EnterPasswordViewModel.ConfirmPasswordButtonEnabled));
+            // Shown by hand rather than through data binding, which under Mono does not follow
+            // PropertyChanged.
+            enterPasswordViewModel.PropertyChanged += (sender, args) => ShowViewModel();
+            passwordTextBox.TextChanged += (sender, args) => _enterPasswordViewModel.Password = passwordTextBox.Text;
+            ShowViewModel();
+        }
+
+        private void ShowViewModel()
+        {
+            headerLabel.Text = _enterPasswordViewModel.Header;
+            userNameHeaderLabel.Text = _enterPasswordViewModel.UserNameHeader;
+            userNameLabel.Text = _enterPasswordViewModel.UserName;
+            passwordHeaderLabel.Text = _enterPasswordViewModel.PasswordHeader;
+            if (passwordTextBox.Text != (_enterPasswordViewModel.Password ?? ""))
+            {
+                passwordTextBox.Text = _enterPasswordViewModel.Password;
+            }
+
+            notificationLabel.Text = _enterPasswordViewModel.Notification;
+            confirmPasswordButton.Enabled = _enterPasswordViewModel.ConfirmPasswordButtonEnabled;
         }
 
         private void OnConfirmPasswordButtonClick(object sender, EventArgs e)
