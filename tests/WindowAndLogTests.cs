@@ -61,19 +61,20 @@ namespace IXVANOR.Cam.GenericCamUI.Tests
             var completed = "Message: Bootstrapper sequence completed.";
             var singleFile = Path.Combine(Path.GetTempPath(), "GenericCamUI.Debug.log.txt");
 
-            // An earlier start in this process holds its log files open, as a host's process does
-            // until it ends; closing them stands for that end here.
-            Logger.Source.Close();
-            File.WriteAllText(singleFile, "an earlier run\n");
-            new PluginFolder(false, "LogConfiguration", "Append").Start(new HostForm());
-            var appended = File.ReadAllText(singleFile);
+            string StartAfterAnEarlierRun(string logConfiguration)
+            {
+                // An earlier start in this process holds its log files open, as a host's process
+                // does until it ends; closing them stands for that end here.
+                Logger.Source.Close();
+                File.WriteAllText(singleFile, "an earlier run\n");
+                new PluginFolder(false, "LogConfiguration", logConfiguration).Start(new HostForm());
+                return File.ReadAllText(singleFile);
+            }
+
+            var appended = StartAfterAnEarlierRun("Append");
             Assert.StartsWith("an earlier run", appended);
             Assert.Contains(completed, appended);
-
-            Logger.Source.Close();
-            File.WriteAllText(singleFile, "an earlier run\n");
-            new PluginFolder(false, "LogConfiguration", "Override").Start(new HostForm());
-            var overridden = File.ReadAllText(singleFile);
+            var overridden = StartAfterAnEarlierRun("Override");
             Assert.DoesNotContain("an earlier run", overridden);
             Assert.Contains(completed, overridden);
 
