@@ -349,16 +349,17 @@ namespace IXVANOR.Cam.GenericCamUI
 
         ~Bootstrapper()
         {
-            Dispose();
+            // The container and the forms it holds are managed objects with finalizers of their
+            // own; they are disposed only by Dispose, on the host's thread, not from here.
         }
 
         public void Dispose()
         {
-            // The flag makes a second call, for example from the finalizer after an explicit
-            // Dispose, do nothing.
+            // The flag makes a second call do nothing. A bootstrapper that never ran has no
+            // container.
             if (!_disposed)
             {
-                Container.Dispose();
+                Container?.Dispose();
                 _disposed = true;
             }
         }

@@ -27,6 +27,9 @@ namespace IXVANOR.Cam.GenericCamUI.Tests
             Assert.Single(hostForm.Controls.OfType<Shell>());
             var log = File.ReadAllText(logFile).Substring((int)logLength);
             Assert.Contains("Message: Bootstrapper sequence completed.", log);
+
+            // A host may dispose a bootstrapper that it never ran.
+            new Bootstrapper(new HostForm(), assemblyPath, CultureInfo.CurrentUICulture).Dispose();
         }
     }
 }
