@@ -33,8 +33,10 @@ namespace IXVANOR.Cam.GenericCamUI
                 {
                     parentForm.FormClosing += (s, a) =>
                     {
-                        _registryManager.SetCamCuttingConditionsWindowPosition(parentForm.Location);
-                        _registryManager.SetCamCuttingConditionsWindowSize(parentForm.Size);
+                        // A minimized or maximized form keeps its normal bounds in RestoreBounds.
+                        var bounds = parentForm.WindowState == FormWindowState.Normal ? parentForm.Bounds : parentForm.RestoreBounds;
+                        _registryManager.SetCamCuttingConditionsWindowPosition(bounds.Location);
+                        _registryManager.SetCamCuttingConditionsWindowSize(bounds.Size);
                     };
                 }
             };
