@@ -137,6 +137,7 @@ namespace IXVANOR.Cam.GenericCamUI
                 }  
             } while (!_enterPasswordViewModel.IsCancelClicked);
 
+            _enterPasswordForm.Dispose();
             return null;
         }
 
