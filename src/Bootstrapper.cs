@@ -70,7 +70,7 @@ namespace IXVANOR.Cam.GenericCamUI
                         }
                     }
                 }
-                catch (Exception exception)
+                catch (Exception)
                 {
                     //ignore (do nothing)
                 }
@@ -177,9 +177,7 @@ namespace IXVANOR.Cam.GenericCamUI
 
             var catalog = new DirectoryModuleCatalog()
             {
-                ModulePath = Path.Combine(
-                   modulesDir
-                )
+                ModulePath = modulesDir
             };
 
             return catalog;
@@ -228,7 +226,7 @@ namespace IXVANOR.Cam.GenericCamUI
             {
                 GetCamDataRepository();
             }
-            catch (ResolutionFailedException exception)
+            catch (ResolutionFailedException)
             {
                 var camRepositoryFactory = Container.Resolve<CamRepositoryFactory>();
                 //Factory-Methode zum automatischen Ermitteln, welches ICamDataRepository-Objekt erstellt werden muss
@@ -281,7 +279,7 @@ namespace IXVANOR.Cam.GenericCamUI
             ModuleCatalog.Initialize();
         }
 
-        protected override global::Prism.Logging.ILoggerFacade CreateLogger()
+        protected override Prism.Logging.ILoggerFacade CreateLogger()
         {
             // Settings are read from the config file of the given assembly path, not from the
             // host's own config.
@@ -397,14 +395,12 @@ namespace IXVANOR.Cam.GenericCamUI
             }
 
             Logger.Configure("GenericCamUILogger", SourceLevels.All);
-            // The file name is already a full path. Path.Combine returns a rooted second argument
-            // unchanged, so the temp path prefix has no effect here.
-            var textWriterTraceListener = new TextWriterTraceListener(Path.Combine(Path.GetTempPath(), genericCamUiLogFile));
+            var textWriterTraceListener = new TextWriterTraceListener(genericCamUiLogFile);
             textWriterTraceListener.TraceOutputOptions |= TraceOptions.DateTime;
             Logger.Source.Listeners.Add(textWriterTraceListener);
             // The XML log sits beside the text log with a suffix, e.g.
             // GenericCamUI.Debug.log.txt.svcLog.
-            var xmlWriterTraceListener = new XmlWriterTraceListener(Path.Combine(Path.GetTempPath(), genericCamUiLogFile + ".svcLog"));
+            var xmlWriterTraceListener = new XmlWriterTraceListener(genericCamUiLogFile + ".svcLog");
             xmlWriterTraceListener.TraceOutputOptions |= TraceOptions.DateTime;
             Logger.Source.Listeners.Add(xmlWriterTraceListener);
 
@@ -416,7 +412,6 @@ namespace IXVANOR.Cam.GenericCamUI
         /// Configures new logging file with date and number
         /// </summary>
         private string ConfigureNewFileLogger(string directory)
-
         {
             var genericCamUiLogFile = "";
             string fileName = null;
@@ -468,22 +463,16 @@ namespace IXVANOR.Cam.GenericCamUI
         /// Configures append logging to one single file
         /// </summary>
         private string ConfigureAppendLogger(string directory)
-
         {
-            var genericCamUiLogFile = "";
             // Every run writes to the same file name, with no date or counter.
-            genericCamUiLogFile = Path.Combine(directory, "GenericCamUI.Debug.log.txt");
-
-            return genericCamUiLogFile;
+            return Path.Combine(directory, "GenericCamUI.Debug.log.txt");
         }
 
         /// <summary>
         /// Configures overwriting of existing log file
         /// </summary>
         private string ConfigureOverrideLogger(string directory)
-
         {
-            var genericCamUiLogFile = "";
             string fileName = null;
 
             try
@@ -509,9 +498,7 @@ namespace IXVANOR.Cam.GenericCamUI
                 }
             }
 
-            genericCamUiLogFile = Path.Combine(directory, "GenericCamUI.Debug.log.txt");
-
-            return genericCamUiLogFile;
+            return Path.Combine(directory, "GenericCamUI.Debug.log.txt");
         }
         
         /// <summary>
@@ -580,8 +567,6 @@ namespace IXVANOR.Cam.GenericCamUI
 
         private void ChangeSizeResultsRegion(TableLayoutPanel tableLayoutPanel, int column, int rowSpan, int columnSpan)
         {
-
-            //ChangeSizeResultsRegion
             foreach (Control control in tableLayoutPanel.Controls)
             {
                 // The exact type Panel is required. Subclasses of Panel are not treated as
@@ -602,7 +587,6 @@ namespace IXVANOR.Cam.GenericCamUI
 
         private void ChangeSizeDrawingRegion(TableLayoutPanel tableLayoutPanel)
         {
-            //ChangeSizeDrawingRegion
             RemovePanelByRegionName(tableLayoutPanel, Constants.RegionNames.ToolDetailsRegion);
             foreach (Control control in tableLayoutPanel.Controls)
             {
@@ -624,7 +608,6 @@ namespace IXVANOR.Cam.GenericCamUI
 
         private void ChangeSizeToolDetailsRegion(TableLayoutPanel tableLayoutPanel)
         {
-            //ChangeSizeToolDetailsRegion
             RemovePanelByRegionName(tableLayoutPanel, Constants.RegionNames.DrawingRegion);
             foreach (Control control in tableLayoutPanel.Controls)
             {
@@ -642,7 +625,6 @@ namespace IXVANOR.Cam.GenericCamUI
 
         private void ChangeSizeParameterFilterRegion(TableLayoutPanel tableLayoutPanel)
         {
-            //ChangeSizeParameterFilterRegion
             RemovePanelByRegionName(tableLayoutPanel, Constants.RegionNames.ClassFilterRegion);
             foreach (Control control in tableLayoutPanel.Controls)
             {
@@ -663,7 +645,6 @@ namespace IXVANOR.Cam.GenericCamUI
 
         private void ChangeSizeClassFilterRegion(TableLayoutPanel tableLayoutPanel)
         {
-            //ChangeSizeClassFilterRegion
             RemovePanelByRegionName(tableLayoutPanel, Constants.RegionNames.ParameterFilterRegion);
             foreach (Control control in tableLayoutPanel.Controls)
             {
