@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Prism.Events;
 using IXVANOR.Cam.GenericCamUI.Contracts;
 using IXVANOR.Cam.GenericCamUI.Helpers;
-using FormClosingEventArgs = System.Windows.Forms.FormClosingEventArgs;
 
 namespace IXVANOR.Cam.GenericCamUI
 {
