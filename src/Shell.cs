@@ -34,8 +34,8 @@ namespace IXVANOR.Cam.GenericCamUI
                     {
                         // A minimized or maximized form keeps its normal bounds in RestoreBounds.
                         var bounds = parentForm.WindowState == FormWindowState.Normal ? parentForm.Bounds : parentForm.RestoreBounds;
-                        _registryManager.SetCamCuttingConditionsWindowPosition(bounds.Location);
-                        _registryManager.SetCamCuttingConditionsWindowSize(bounds.Size);
+                        _registryManager.SetWindowPosition(bounds.Location);
+                        _registryManager.SetWindowSize(bounds.Size);
                     };
                 }
             };
@@ -46,9 +46,9 @@ namespace IXVANOR.Cam.GenericCamUI
             _cultureConfiguration.ConfigureCulture();
             // Centers when either stored coordinate is -1, or when there is a single screen and
             // the stored position lies beyond it. Otherwise the stored location is applied.
-            if (_registryManager.GetCamCuttingConditionsWindowPosition().X == -1 ||
-                _registryManager.GetCamCuttingConditionsWindowPosition().Y == -1 ||
-                (Screen.AllScreens.Length == 1 && !Screen.AllScreens[0].Bounds.Contains(_registryManager.GetCamCuttingConditionsWindowPosition())))
+            if (_registryManager.GetWindowPosition().X == -1 ||
+                _registryManager.GetWindowPosition().Y == -1 ||
+                (Screen.AllScreens.Length == 1 && !Screen.AllScreens[0].Bounds.Contains(_registryManager.GetWindowPosition())))
             {
                 // Only a parent type deriving directly from Form passes; a plain Form or a deeper
                 // subclass is left as is.
@@ -59,10 +59,10 @@ namespace IXVANOR.Cam.GenericCamUI
             }
             else
             {
-                Parent.Location = _registryManager.GetCamCuttingConditionsWindowPosition();
+                Parent.Location = _registryManager.GetWindowPosition();
             }
 
-            if (_registryManager.GetCamCuttingConditionsWindowSize().Width == -1 || _registryManager.GetCamCuttingConditionsWindowSize().Height == -1)
+            if (_registryManager.GetWindowSize().Width == -1 || _registryManager.GetWindowSize().Height == -1)
             {
                 if (Parent.GetType().BaseType == typeof(Form))
                 {
@@ -73,7 +73,7 @@ namespace IXVANOR.Cam.GenericCamUI
             }
             else
             {
-                Parent.Size = _registryManager.GetCamCuttingConditionsWindowSize();
+                Parent.Size = _registryManager.GetWindowSize();
             }
         }
     }

@@ -47,7 +47,7 @@ namespace IXVANOR.Cam.GenericCamUI.Tests
             hostForm.Close();
 
             var beyondTheScreen = new Point(Screen.PrimaryScreen.Bounds.Right + 100, 100);
-            new RegistryManager("ToolManager").SetCamCuttingConditionsWindowPosition(beyondTheScreen);
+            new RegistryManager("ToolManager").SetWindowPosition(beyondTheScreen);
             hostForm = ShowHostForm(plugin);
 
             Assert.Equal(FormStartPosition.CenterScreen, hostForm.StartPosition);

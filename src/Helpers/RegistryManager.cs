@@ -16,23 +16,23 @@ namespace IXVANOR.Cam.GenericCamUI.Helpers
             _keyPath = @"Software\IXVANOR\" + pluginName;
         }
 
-        public Point GetCamCuttingConditionsWindowPosition()
+        public Point GetWindowPosition()
         {
             return new Point(ReadValue("WindowPositionX"), ReadValue("WindowPositionY"));
         }
 
-        public void SetCamCuttingConditionsWindowPosition(Point position)
+        public void SetWindowPosition(Point position)
         {
             WriteValue("WindowPositionX", position.X);
             WriteValue("WindowPositionY", position.Y);
         }
 
-        public Size GetCamCuttingConditionsWindowSize()
+        public Size GetWindowSize()
         {
             return new Size(ReadValue("WindowWidth"), ReadValue("WindowHeight"));
         }
 
-        public void SetCamCuttingConditionsWindowSize(Size size)
+        public void SetWindowSize(Size size)
         {
             WriteValue("WindowWidth", size.Width);
             WriteValue("WindowHeight", size.Height);
